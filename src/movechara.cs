@@ -72,7 +72,7 @@ public class movechara : MonoBehaviour
     public virtual IEnumerator Motionrandom()
     {
         var animFanc = (animationFanction) GetComponent(typeof(animationFanction));
-        motion = Random.Range(0, 14);
+        motion = Random.Range(0, 15);
         if (motion > 13)
         {
             animFanc.AnStop();
