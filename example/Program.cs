@@ -1,4 +1,4 @@
-// The start: plays Unity's part for a scene of a clock, the character in a tank and a fish.
+// The start: plays Unity's part for the scene: a clock, the character in a tank, a fish.
 using System;
 using System.Linq;
 using System.Threading;

@@ -89,7 +89,7 @@ public enum KeyCode { Escape, Home, Menu }
 
 public static class Input
 {
-    public static HashSet<KeyCode> held = new();
+    public static List<KeyCode> held = new();
 
     public static bool GetKey(KeyCode key) => held.Contains(key);
 }

@@ -58,10 +58,10 @@ public class SceneTests
     [Fact]
     public void CharacterWandersInAFourStepCycle()
     {
-        var steps = Moves(scene.chara, 19);
+        var steps = Moves(scene.chara, 20);
         Assert.Equal(steps[1], steps[6]);
-        Assert.Equal((-steps[1].x, -steps[1].y), (steps[7].x, steps[7].y));
-        Assert.Equal((-steps[7].x, -steps[7].z), (steps[13].x, steps[13].z));
+        Assert.Equal((-steps[1].x, -steps[1].y, -steps[7].x, -steps[7].z, -steps[13].y, -steps[13].z),
+            (steps[7].x, steps[7].y, steps[13].x, steps[13].z, steps[19].y, steps[19].z));
     }
 
     [Fact]
