@@ -1,4 +1,4 @@
-// The start: plays Unity's part for the scene: a clock, the character in a tank, a fish.
+// The start: plays Unity's part for the scene.
 using System;
 using System.Linq;
 using System.Threading;
@@ -17,7 +17,7 @@ for (var frame = 1; frame <= seconds * 10 && !Application.quitCalled; frame++)
         Console.WriteLine($"{scene.system.guiText.text}  {scene.chara.transform.position}  {scene.Playing}  {scene.Face}  fish {scene.fish.transform.position.x:0.0}");
     Thread.Sleep(100);
 }
-if (Application.quitCalled) Console.WriteLine("Application.Quit: the end");
+if (Application.quitCalled) Console.WriteLine("Application.Quit called");
 
 public class Scene
 {

@@ -94,6 +94,7 @@ public class SceneTests
     {
         var steps = Moves(scene.fish, 22);
         Assert.Equal((new Vector3(steps[1].x, 0, 0), steps[1]), (steps[1], steps[20]));
+        Assert.InRange(steps[1].x, -1.5f, 1.5f);
         Assert.NotEqual(steps[1], steps[21]);
         scene.fish.transform.position = new Vector3(x, 0, 0);
         scene.Frame();
