@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class animationFanction : MonoBehaviour
@@ -37,17 +36,12 @@ public class animationFanction : MonoBehaviour
         animation["idle"].blendMode = AnimationBlendMode.Blend;
         animation["idle"].layer = 0;
         facemat.SetTexture("_MainTex", Tex1);
-        AnimationState i;
-        var enumerator = UnityRuntimeServices.GetEnumerator(animation);
-        while (enumerator.MoveNext())
+        foreach (AnimationState i in animation)
         {
-            i = (AnimationState) Boo.Lang.Runtime.RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
             if (i.layer > 0)
             {
                 animation.Stop(i.name);
-                UnityRuntimeServices.Update(enumerator, i);
                 animation.Rewind(i.name);
-                UnityRuntimeServices.Update(enumerator, i);
             }
         }
     }
