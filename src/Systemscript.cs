@@ -22,8 +22,4 @@ public class Systemscript : MonoBehaviour
 
         if (Input.GetKey(KeyCode.Escape)) Application.Quit();
     }
-
-    public virtual void Main()
-    {
-    }
 }

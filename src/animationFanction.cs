@@ -70,8 +70,4 @@ public class animationFanction : MonoBehaviour
         facemat.SetTexture("_MainTex", Tex3);
         animation.Play("wave");
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -98,8 +98,4 @@ public class movechara : MonoBehaviour
         yield return new WaitForSeconds(15f);
         busy2 = false;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -23,7 +23,4 @@ public class ramdomove : MonoBehaviour
 		busy = false;
 		
 	}
-
-	public virtual void Main() {
-	}
 }
