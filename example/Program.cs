@@ -42,7 +42,6 @@ public class Scene
         faces.Tex3 = new Texture("Tex3");
         chara = character.AddComponent<movechara>();
         chara.Target2 = new GameObject();
-        chara.Awake();
         faces.Start();
     }
 

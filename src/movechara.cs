@@ -27,13 +27,8 @@ public class movechara : MonoBehaviour
     public movechara()
     {
         ikaspeed = 10f;
-        n = new Vector3((float) 0, (float) 0, (float) 0);
+        n = Vector3.zero;
         moveDirection = Vector3.zero;
-    }
-
-    public virtual void Awake()
-    {
-        CharacterController t = null;
     }
 
     public virtual void Update()
@@ -61,7 +56,7 @@ public class movechara : MonoBehaviour
         if (i == 1) n = new Vector3(-n.x, -n.y, Random.Range(-3f, 3f));
         if (i == 2) n = new Vector3(-n.x, Random.Range(-1f, 1f), -n.z);
         if (i == 3) n = new Vector3(Random.Range(-1f, 1f), -n.y, -n.z);
-        i = checked(i + 1);
+        i++;
         if (i > 3) i = 0;
         busy = true;
         yield return new WaitForSeconds(3f);
