@@ -10,8 +10,8 @@ public class Systemscript : MonoBehaviour
 
     public virtual void Update()
     {
-        var i = System.DateTime.Now;
-        var n = i.Hour + ":" + i.Minute + ":" + i.Second;
+        var now = DateTime.Now;
+        var n = now.Hour + ":" + now.Minute + ":" + now.Second;
         this.guiText.text = n;
         if (Application.platform == RuntimePlatform.Android)
             if (Input.GetKey(KeyCode.Home) || Input.GetKey(KeyCode.Escape) || Input.GetKey(KeyCode.Menu))
