@@ -52,7 +52,7 @@ public class movechara : MonoBehaviour
 
     public virtual IEnumerator Moverandom()
     {
-        if (i == 0) n = new Vector3((float) Random.Range(-1, 1), Random.Range(-1f, 1f), Random.Range(-3f, 3f));
+        if (i == 0) n = new Vector3(Random.Range(-1, 1), Random.Range(-1f, 1f), Random.Range(-3f, 3f));
         if (i == 1) n = new Vector3(-n.x, -n.y, Random.Range(-3f, 3f));
         if (i == 2) n = new Vector3(-n.x, Random.Range(-1f, 1f), -n.z);
         if (i == 3) n = new Vector3(Random.Range(-1f, 1f), -n.y, -n.z);
